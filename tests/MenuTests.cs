@@ -1,0 +1,149 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class MenuTests : Game
+{
+    // Job 1: the example's start reaches the menu through "Health".
+    [Fact]
+    public void StartForwardsFromHealthToTheMenu()
+    {
+        Program.Start();
+        Assert.Equal("Layout", Engine.Scene);
+        Assert.True(Shown("PlayMenu"));
+    }
+
+    [Fact]
+    public void HealthLoadsTheMenuOnTheFrameAfterItsStart()
+    {
+        SceneManager.LoadScene("Health");
+        Engine.Frame(Program.FrameSeconds);
+        Engine.Frame(Program.FrameSeconds);
+        Assert.Equal("Health", Engine.Scene);
+        Engine.Frame(Program.FrameSeconds);
+        Assert.Equal("Layout", Engine.Scene);
+    }
+
+    // Job 2: the menu resets the play modes and shows only the play menu.
+    [Fact]
+    public void MenuOpensWithOnlyThePlayMenuAndResetModes()
+    {
+        PlayerPrefs.SetInt("QucikBtn", 1);
+        PlayerPrefs.SetInt("GameMode", 1);
+        PlayerPrefs.SetInt("Off_Hand", 1);
+        Load("Layout");
+        Assert.Equal(0, Pref("QucikBtn"));
+        Assert.Equal(0, Pref("GameMode"));
+        Assert.Equal(new[] { true, false, false, false, false, false },
+            new[] { "PlayMenu", "StroyMode", "Store", "Options", "Guide", "Credits" }.Select(Shown));
+        Assert.All(Enumerable.Range(0, 4), i => Assert.False(Shown("HandAndArrows[" + i + "]")));
+
+        PlayerPrefs.SetInt("Off_Hand", 0);
+        Load("Layout");
+        Assert.All(Enumerable.Range(0, 4), i => Assert.True(Shown("HandAndArrows[" + i + "]")));
+    }
+
+    [Fact]
+    public void TopBarRevealsInStepsAndBannersStepEveryFourSeconds()
+    {
+        Load("Layout");
+        Assert.True(Shown("TopBarButtons[0]"));
+        Assert.False(Shown("TopBarButtons[1]"));
+        Run("wait 0.15");
+        Assert.True(Shown("TopBarButtons[1]"));
+        Assert.False(Shown("TopBarButtons[2]"));
+        Run("wait 0.45");
+        Assert.True(Shown("TopBarButtons[3]"));
+        Assert.False(Shown("TopBarButtons[4]"));
+        Assert.True(Shown("TopBarButtons[5]"));
+        Run("wait 0.15");
+        Assert.False(Shown("TopBarButtons[5]"));
+
+        Assert.False(Shown("BannerView[0]"));
+        Assert.True(Shown("BannerView[1]"));
+        Run("wait 3.3");
+        Assert.False(Shown("BannerView[1]"));
+        Assert.True(Shown("BannerView[2]"));
+        Run("wait 4");
+        Assert.False(Shown("BannerView[2]"));
+    }
+
+    [Fact]
+    public void SaveTimeSurvivesSceneLoads()
+    {
+        Load("Layout");
+        Load("1");
+        Assert.NotNull(Obj("SaveTime").GetComponent<IntoAllAD>());
+        Assert.Same(IntoAllAD.instance, Obj("SaveTime").GetComponent<IntoAllAD>());
+    }
+
+    // Job 3: Play, Story and Store swap after their animation; the others at once.
+    [Fact]
+    public void PanelsSwapAfterTheirAnimationOrAtOnce()
+    {
+        Load("Layout");
+        Run("click MainMenu StoryBtn");
+        Assert.False(Obj("PlayMenu").GetComponent<Animator>().GetBool("Fwd"));
+        Assert.True(Obj("PlayMenu").GetComponent<Animator>().GetBool("Inv"));
+        Assert.False(Shown("StroyMode"));
+        Run("wait 0.5");
+        Assert.True(Shown("StroyMode"));
+        Assert.False(Shown("PlayMenu"));
+
+        Run("click MainMenu StoreBtn", "wait 0.5");
+        Assert.True(Shown("Store"));
+        Assert.False(Shown("StroyMode"));
+        Run("click MainMenu PlayBtn", "wait 0.5");
+        Assert.True(Shown("PlayMenu"));
+        Assert.False(Shown("Store"));
+        Assert.True(Obj("StroyMode").GetComponent<Animator>().GetBool("Inv"));
+
+        foreach (string panel in new[] { "Option", "Guide", "Credits" })
+        {
+            Run("click MainMenu " + panel + "Btn");
+            Assert.Equal(new[] { panel == "Option", panel == "Guide", panel == "Credits" },
+                new[] { "Options", "Guide", "Credits" }.Select(Shown));
+            Assert.False(Shown("PlayMenu"));
+        }
+        Assert.Equal(6, Engine.Objects.Count(o => o.name == "SoundClick(Clone)"));
+        Assert.Equal(new[] { "openIconNative()", "openIconNative()", "openIconNative()", "openIconNative()" }, MainActivity.Calls);
+    }
+
+    [Fact]
+    public void StoreButtonWithTheStoreOpenOnlyAsksForTheIconAd()
+    {
+        Load("Layout");
+        Run("click MainMenu StoreBtn", "wait 0.5");
+        MainActivity.Calls.Clear();
+        Run("click MainMenu StoreBtn", "click MainMenu OptionBtn", "wait 0.5");
+        Assert.True(Shown("Options"));
+        Assert.False(Shown("Store"));
+        Assert.Equal(2, Engine.Objects.Count(o => o.name == "SoundClick(Clone)"));
+        Assert.Equal(new[] { "openIconNative()", "openIconNative()" }, MainActivity.Calls);
+    }
+
+    // Job 4: both quick-play buttons load scene "1" with native ads.
+    [Theory]
+    [InlineData("Quick_Play", "QucikBtn")]
+    [InlineData("QuickPlay", "GameMode")]
+    public void QuickPlayLoadsTheMissionSceneWithAds(string button, string flag)
+    {
+        Load("Layout");
+        Run("click MainMenu " + button);
+        Assert.Equal("1", Engine.Scene);
+        Assert.Equal(1, Pref(flag));
+        Assert.Equal(new[] { "openNative()", "openIconNative()" }, MainActivity.Calls);
+    }
+
+    // Job 5
+    [Fact]
+    public void FreeCoinsAdd150()
+    {
+        PlayerPrefs.SetInt("Money", 10);
+        Load("Layout");
+        Run("click MainMenu GetSomeMoney");
+        Assert.Equal(160, Pref("Money"));
+        Assert.Equal("false", Engine.Prefs["FreeMoney"]);
+    }
+}
