@@ -39,7 +39,7 @@ public static class Scenes
     static GameObject[] Many(string field, int count, bool active) =>
         Enumerable.Range(0, count).Select(i => Make(field + "[" + i + "]", active)).ToArray();
 
-    /// <summary>Fills each public GameObject field of the script whose name passes, with an object of that name.</summary>
+    /// <summary>Fills each public field of the script whose name passes with what make builds for that name.</summary>
     static void Wire(object script, System.Func<string, bool> wanted, System.Func<string, object> make)
     {
         foreach (var field in script.GetType().GetFields().Where(f => wanted(f.Name)))
