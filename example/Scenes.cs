@@ -75,12 +75,9 @@ public static class Scenes
         controller.Options = Make("Options", false);
         controller.Guide = Make("Guide", false);
         controller.Credits = Make("Credits", false);
-        // The first four are switched on in steps; the last two only ever switched off.
         controller.TopBarButtons = Many("TopBarButtons", 6, false);
-        controller.TopBarButtons[4].SetActive(true);
-        controller.TopBarButtons[5].SetActive(true);
         controller.HandAndArrows = Many("HandAndArrows", 4, true);
-        controller.BannerView = Many("BannerView", 5, true);
+        controller.BannerView = Many("BannerView", 5, false);
         controller.SoundClick = Make("SoundClick", false);
         menu.AddComponent<MainMenuManger>();
 

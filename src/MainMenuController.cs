@@ -42,7 +42,7 @@ public class MainMenuController : MonoBehaviour
     void SecondBannerView()
     {
         BannerView[0].SetActive(false);
-        BannerView[1].SetActive(false);
+        BannerView[1].SetActive(true);
         BannerView[4].SetActive(false);
 
         Invoke("ThirdBannerView", 4);
@@ -50,7 +50,7 @@ public class MainMenuController : MonoBehaviour
     void ThirdBannerView()
     {
         BannerView[1].SetActive(false);
-        BannerView[2].SetActive(false);
+        BannerView[2].SetActive(true);
 
 
         Invoke("FourBannerView", 4);
@@ -58,13 +58,13 @@ public class MainMenuController : MonoBehaviour
     void FourBannerView()
     {
         BannerView[2].SetActive(false);
-        BannerView[3].SetActive(false);
+        BannerView[3].SetActive(true);
         Invoke("FiveBannerView", 4);
     }
     void FiveBannerView()
     {
         BannerView[3].SetActive(false);
-        BannerView[4].SetActive(false);
+        BannerView[4].SetActive(true);
         Invoke("SecondBannerView", 4);
     }
     public void MainQuit()
@@ -226,12 +226,12 @@ public class MainMenuController : MonoBehaviour
     }
     void Five()
     {
-        TopBarButtons[4].SetActive(false);
+        TopBarButtons[4].SetActive(true);
         Invoke("Six", 0.15f);
     }
     void Six()
     {
-        TopBarButtons[5].SetActive(false);
+        TopBarButtons[5].SetActive(true);
     }
 
     public void Fidget()

@@ -194,7 +194,7 @@ public class store : MonoBehaviour {
     }
 
     /// <summary>
-    /// Target of the string-based Invoke in PurchaseOneYes and PurchaseTwoYes. It must stay public
+    /// Target of the string-based Invoke in each Purchase...Yes method. It must stay public
     /// or private with this exact name.
     /// </summary>
     public void Off_SequencePanel()
@@ -288,13 +288,21 @@ public class store : MonoBehaviour {
     public void PurchaseThreeYes()
     {
 
-        // The charge is the same 500 × n amount checked in BuyThree. The new count is written as a
-        // fixed 3, not as the previous count plus one.
-        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 1500);
-        AreYouSureThree.SetActive(false);
-        PlayerPrefs.SetInt("Gun",3);
-        UseButtonGuns[2].SetActive(true);
-        Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+        // Accepted only while exactly two guns are owned, as for gun two. The charge is the same
+        // 500 × n amount checked in BuyThree, and the new count is written as a fixed 3.
+        if (PlayerPrefs.GetInt("Gun") == 2)
+        {
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 1500);
+            AreYouSureThree.SetActive(false);
+            PlayerPrefs.SetInt("Gun",3);
+            UseButtonGuns[2].SetActive(true);
+            Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+        }
+        else
+        {
+            SequencePanel.SetActive(true);
+            Invoke("Off_SequencePanel", 2f);
+        }
     }
     public void CancelPurchaseThreeNo()
     {
@@ -328,11 +336,19 @@ public class store : MonoBehaviour {
 
     public void PurchaseFourYes()
     {
-        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 2000);
-        AreYouSureFour.SetActive(false);
-        PlayerPrefs.SetInt("Gun", 4);
-        UseButtonGuns[3].SetActive(true);
-        Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+        if (PlayerPrefs.GetInt("Gun") == 3)
+        {
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 2000);
+            AreYouSureFour.SetActive(false);
+            PlayerPrefs.SetInt("Gun", 4);
+            UseButtonGuns[3].SetActive(true);
+            Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+        }
+        else
+        {
+            SequencePanel.SetActive(true);
+            Invoke("Off_SequencePanel", 2f);
+        }
     }
 
     public void CancelPurchaseFourNo()
@@ -365,12 +381,20 @@ public class store : MonoBehaviour {
     }
     public void PurchaseFiveYes()
     {
-        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 2500);
-        AreYouSureFive.SetActive(false);
-        PlayerPrefs.SetInt("Gun", 5);
-        UseButtonGuns[4].SetActive(true);
+        if (PlayerPrefs.GetInt("Gun") == 4)
+        {
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 2500);
+            AreYouSureFive.SetActive(false);
+            PlayerPrefs.SetInt("Gun", 5);
+            UseButtonGuns[4].SetActive(true);
 
-        Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+            Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+        }
+        else
+        {
+            SequencePanel.SetActive(true);
+            Invoke("Off_SequencePanel", 2f);
+        }
     }
 
     public void CancelPurchaseFiveNo()
@@ -405,11 +429,19 @@ public class store : MonoBehaviour {
     }
     public void PurchaseSixYes()
     {
-        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 3000);
-        AreYouSureSix.SetActive(false);
-        PlayerPrefs.SetInt("Gun", 6);
-        UseButtonGuns[5].SetActive(true);
-        Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+        if (PlayerPrefs.GetInt("Gun") == 5)
+        {
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 3000);
+            AreYouSureSix.SetActive(false);
+            PlayerPrefs.SetInt("Gun", 6);
+            UseButtonGuns[5].SetActive(true);
+            Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+        }
+        else
+        {
+            SequencePanel.SetActive(true);
+            Invoke("Off_SequencePanel", 2f);
+        }
     }
 
     public void CancelPurchaseSixNo()
@@ -445,11 +477,19 @@ public class store : MonoBehaviour {
 
     public void PurchaseSevenYes()
     {
-        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 3500);
-        AreYouSureSeven.SetActive(false);
-        PlayerPrefs.SetInt("Gun", 7);
-        UseButtonGuns[6].SetActive(true);
-        Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+        if (PlayerPrefs.GetInt("Gun") == 6)
+        {
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 3500);
+            AreYouSureSeven.SetActive(false);
+            PlayerPrefs.SetInt("Gun", 7);
+            UseButtonGuns[6].SetActive(true);
+            Instantiate(ParticleBuy, GameObject.Find("Parjd").transform.position, Quaternion.identity);
+        }
+        else
+        {
+            SequencePanel.SetActive(true);
+            Invoke("Off_SequencePanel", 2f);
+        }
     }
     public void CancelPurchaseSevenNo()
     {

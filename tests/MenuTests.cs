@@ -45,29 +45,26 @@ public class MenuTests : Game
     }
 
     [Fact]
-    public void TopBarRevealsInStepsAndBannersStepEveryFourSeconds()
+    public void TopBarRevealsInStepsAndBannersRotateEveryFourSeconds()
     {
         Load("Layout");
         Assert.True(Shown("TopBarButtons[0]"));
-        Assert.False(Shown("TopBarButtons[1]"));
-        Run("wait 0.15");
-        Assert.True(Shown("TopBarButtons[1]"));
-        Assert.False(Shown("TopBarButtons[2]"));
-        Run("wait 0.45");
-        Assert.True(Shown("TopBarButtons[3]"));
-        Assert.False(Shown("TopBarButtons[4]"));
-        Assert.True(Shown("TopBarButtons[5]"));
-        Run("wait 0.15");
-        Assert.False(Shown("TopBarButtons[5]"));
+        for (int i = 1; i < 6; i++)
+        {
+            Assert.False(Shown("TopBarButtons[" + i + "]"));
+            Run("wait 0.15");
+            Assert.True(Shown("TopBarButtons[" + i + "]"));
+        }
 
-        Assert.False(Shown("BannerView[0]"));
-        Assert.True(Shown("BannerView[1]"));
-        Run("wait 3.3");
-        Assert.False(Shown("BannerView[1]"));
-        Assert.True(Shown("BannerView[2]"));
-        Run("wait 4");
-        Assert.False(Shown("BannerView[2]"));
+        Assert.Empty(Banners());
+        foreach (int banner in new[] { 1, 2, 3, 4, 1 })
+        {
+            Run("wait 4");
+            Assert.Equal(new[] { banner }, Banners());
+        }
     }
+
+    static int[] Banners() => Enumerable.Range(0, 5).Where(i => Shown("BannerView[" + i + "]")).ToArray();
 
     [Fact]
     public void SaveTimeSurvivesSceneLoads()

@@ -53,7 +53,7 @@ public class StoreTests : Game
     }
 
     [Fact]
-    public void GunsOneAndTwoMustBeBoughtInOrder()
+    public void GunsMustBeBoughtInOrder()
     {
         OpenStore(5000);
         Run("click Store BuyTwo", "click Store PurchaseTwoYes");
@@ -71,6 +71,15 @@ public class StoreTests : Game
         Run("click Store PurchaseTwoYes");
         Assert.Equal(2, Pref("Gun"));
         Assert.Equal(3500, Pref("Money"));
+
+        foreach (var (guns, button) in new[] { (0, "PurchaseThreeYes"), (5, "PurchaseThreeYes"), (1, "PurchaseSevenYes") })
+        {
+            OpenStore(5000, guns);
+            Run("click Store " + button);
+            Assert.True(Shown("SequencePanel"));
+            Assert.Equal(guns, Pref("Gun"));
+            Assert.Equal(5000, Pref("Money"));
+        }
     }
 
     [Fact]
