@@ -3,7 +3,7 @@ using Xunit;
 
 public class ConstantTests : Game
 {
-    // Job 18: each of Constant's calls reaches the activity as named; none does without one.
+    // Each of Constant's calls reaches the activity as named; none does without one.
     [Fact]
     public void CallsReachTheActivityAsNamedAndAreDroppedWithoutOne()
     {

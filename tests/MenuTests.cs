@@ -5,7 +5,7 @@ using Xunit;
 
 public class MenuTests : Game
 {
-    // Job 1: the example's start reaches the menu through "Health".
+    // The example's start reaches the menu through "Health".
     [Fact]
     public void StartForwardsFromHealthToTheMenu()
     {
@@ -25,7 +25,7 @@ public class MenuTests : Game
         Assert.Equal("Layout", Engine.Scene);
     }
 
-    // Job 2: the menu resets the play modes and shows only the play menu.
+    // The menu resets the play modes and shows only the play menu.
     [Fact]
     public void MenuOpensWithOnlyThePlayMenuAndResetModes()
     {
@@ -75,7 +75,7 @@ public class MenuTests : Game
         Assert.Same(IntoAllAD.instance, Obj("SaveTime").GetComponent<IntoAllAD>());
     }
 
-    // Job 3: Play, Story and Store swap after their animation; the others at once.
+    // Play, Story and Store swap after their animation; the others at once.
     [Fact]
     public void PanelsSwapAfterTheirAnimationOrAtOnce()
     {
@@ -120,7 +120,7 @@ public class MenuTests : Game
         Assert.Equal(new[] { "openIconNative()", "openIconNative()" }, MainActivity.Calls);
     }
 
-    // Job 4: both quick-play buttons load scene "1" with native ads.
+    // Both quick-play buttons load scene "1" with native ads.
     [Theory]
     [InlineData("Quick_Play", "QucikBtn")]
     [InlineData("QuickPlay", "GameMode")]
@@ -133,7 +133,6 @@ public class MenuTests : Game
         Assert.Equal(new[] { "openNative()", "openIconNative()" }, MainActivity.Calls);
     }
 
-    // Job 5
     [Fact]
     public void FreeCoinsAdd150()
     {

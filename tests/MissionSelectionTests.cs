@@ -14,7 +14,7 @@ public class MissionSelectionTests : Game
 
     static int StarsShown(string mission) => Enumerable.Range(0, 3).Count(i => Shown("Mission" + mission + "Stars[" + i + "]"));
 
-    // Job 6: mission one always starts; a later one needs the one before it done.
+    // Mission one always starts; a later one needs the one before it done.
     [Fact]
     public void MissionOneStartsWithNativeAds()
     {
@@ -53,7 +53,7 @@ public class MissionSelectionTests : Game
         Assert.Equal(number, Pref("Mission"));
     }
 
-    // Job 7: the mission just done is rated by ZombieCount against its bar.
+    // The mission just done is rated by ZombieCount against its bar.
     [Theory]
     [InlineData("One", 1, 2)]
     [InlineData("Two", 2, 3)]

@@ -14,7 +14,7 @@ public class MissionTests : Game
 
     static int Count(string name) => Engine.Objects.Count(o => o.name == name);
 
-    // Job 12, mission one: the pickups are taken and destroyed, and the girl's pickup brings the heli.
+    // Mission one: the pickups are taken and destroyed, and the girl's pickup brings the heli.
     [Fact]
     public void MissionOnePickupsBringTheHeli()
     {
@@ -81,7 +81,7 @@ public class MissionTests : Game
         Assert.True(Shown("Mission_Four_C_Popup"));
     }
 
-    // Job 13: the success panel pays and records progress; Next replays scene "1" outside quick play.
+    // The success panel pays and records progress; Next replays scene "1" outside quick play.
     [Fact]
     public void SuccessPaysRecordsTheMissionAndNextReplays()
     {
@@ -126,7 +126,7 @@ public class MissionTests : Game
         Assert.Equal(new[] { "openNative()", "openIconNative()" }, MainActivity.Calls);
     }
 
-    // Job 14: failure plays the death sound, then shows the failure panel with native ads.
+    // Failure plays the death sound, then shows the failure panel with native ads.
     [Fact]
     public void FailureShowsThePanelAfterThreeSeconds()
     {
@@ -153,7 +153,7 @@ public class MissionTests : Game
         Assert.True(Shown("MissionSuccessPanel"));
     }
 
-    // Job 15: the failure panel destroys Inven; menu and retery leave the scene.
+    // The failure panel destroys Inven; menu and retery leave the scene.
     [Fact]
     public void GameOverMenuReturnsToTheMenuWithTheNativeAd()
     {
@@ -176,7 +176,7 @@ public class MissionTests : Game
         Assert.False(Shown("MissionPanel"));
     }
 
-    // Job 16: the ad message's OK records the choice; back shows the game over.
+    // The ad message's OK records the choice; back shows the game over.
     [Fact]
     public void AdMessageOkRecordsAndBackShowsTheGameOver()
     {
@@ -192,7 +192,7 @@ public class MissionTests : Game
         Assert.Null(Obj("Inven"));
     }
 
-    // Job 17: both buttons hide the free gun panel and grant nothing.
+    // Both buttons hide the free gun panel and grant nothing.
     [Theory]
     [InlineData("GetFreeGun")]
     [InlineData("BtnBack")]

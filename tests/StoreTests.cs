@@ -12,7 +12,7 @@ public class StoreTests : Game
         Run("click MainMenu StoreBtn", "wait 0.5");
     }
 
-    // Job 8: buying gun one takes 500, shows its use button, a particle at Parjd and the new balance.
+    // Buying gun one takes 500, shows its use button, a particle at Parjd and the new balance.
     [Fact]
     public void BuyingGunOneChargesAndShowsIt()
     {
@@ -92,7 +92,7 @@ public class StoreTests : Game
         Assert.Equal(0, Pref("Gun"));
     }
 
-    // Job 9: picking a gun stores it and opens the mission panel.
+    // Picking a gun stores it and opens the mission panel.
     [Theory]
     [InlineData("UseThreeGun", 3)]
     [InlineData("BuyUseFirst", 0)]
@@ -106,7 +106,7 @@ public class StoreTests : Game
         Assert.False(Shown("Store"));
     }
 
-    // Job 10: an ad asks the activity for a video, and each success pays 500.
+    // An ad asks the activity for a video, and each success pays 500.
     [Fact]
     public void EachWatchedAdPays500()
     {
@@ -117,7 +117,7 @@ public class StoreTests : Game
         Assert.Equal(1000, Pref("Money"));
     }
 
-    // Job 11: the Delete key wipes progress only while the store shows.
+    // The Delete key wipes progress only while the store shows.
     [Fact]
     public void DeleteKeyWipesProgressOnlyInTheStore()
     {
